@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MySoundManager : MonoBehaviour {
+	public AudioClip SoundClick;
+	
+	public void PlaySoundClick () {
+		gameObject.GetComponent<AudioSource>().PlayOneShot(SoundClick);
+	}
+}
