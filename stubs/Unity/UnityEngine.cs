@@ -95,7 +95,7 @@ namespace UnityEngine {
 
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 		public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
-		// This object's and its children's, in hierarchy order
+		// This object's and its children's, inactive ones too, in hierarchy order
 		public T[] GetComponentsInChildren<T>() => Tree().SelectMany(go => go.components).OfType<T>().ToArray();
 
 		public void BroadcastMessage(string methodName, object value = null) {
