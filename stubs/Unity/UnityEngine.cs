@@ -75,11 +75,11 @@ namespace UnityEngine {
 
 		public void SetActive(bool value) {
 			if (activeSelf == value) return;
-			List<GameObject> wasActive = ActiveTree();
+			List<GameObject> wasActive = value ? null : ActiveTree();
 			activeSelf = value;
 			if (!Scene.loaded) return;
 			if (value) Scene.Wake(ActiveTree());
-			else foreach (GameObject go in wasActive) foreach (Component c in go.components.ToArray()) c.Send("OnDisable");
+			else SendToAll(wasActive, "OnDisable");
 		}
 
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
@@ -98,8 +98,10 @@ namespace UnityEngine {
 		// This object's and its children's, inactive ones too, in hierarchy order
 		public T[] GetComponentsInChildren<T>() => Tree().SelectMany(go => go.components).OfType<T>().ToArray();
 
-		public void BroadcastMessage(string methodName, object value = null) {
-			foreach (GameObject go in ActiveTree()) foreach (Component c in go.components.ToArray()) c.Send(methodName, value);
+		public void BroadcastMessage(string methodName, object value = null) => SendToAll(ActiveTree(), methodName, value);
+
+		static void SendToAll(List<GameObject> objects, string methodName, object value = null) {
+			foreach (GameObject go in objects) foreach (Component c in go.components.ToArray()) c.Send(methodName, value);
 		}
 
 		IEnumerable<GameObject> Tree() => new[] { this }.Concat(transform.children.SelectMany(child => child.gameObject.Tree()));
