@@ -115,11 +115,13 @@ public class MyFlurryManager : MonoBehaviour {
 			}
 		} else if(adSpace.Equals("Adivinanzas Chistosas - Video")) {
 			FlurryAndroid.displayAd("Adivinanzas Chistosas - Video", FlurryAdPlacement.PLACEMENT_FULLSCREEN, 1000);
-			VideoAdManager.giveCoinsForPlayingVideo();
 		}	
 	}
 	
 	void onVideoCompletedEvent(string adSpace) {
+		if(adSpace.Equals("Adivinanzas Chistosas - Video")) {
+			VideoAdManager.giveCoinsForPlayingVideo();
+		}
 		FlurryAndroid.removeAd(adSpace);
 		Debug.Log("My Flurry onVideoCompletedEvent: " + adSpace);
 	}

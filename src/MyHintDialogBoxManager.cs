@@ -96,6 +96,8 @@ public class MyHintDialogBoxManager : MonoBehaviour {
 	}
 	void OkButtonOnClick(GameObject go)
 	{
+		// Don't allow redundant message
+		if(clickDisabled) { return; }
 		clickDisabled = true;
 		
 		// Play Sound Click

@@ -16,6 +16,7 @@ public class MyInAppAdManager : MonoBehaviour {
 	}
 	
 	void OnEnable() {
+		StopAllCoroutines();
 		DestroyInAppAdButtons();
 		if(IsThereInternetConnection()) {
 			lbl_verifyInternet.SetActive(false);

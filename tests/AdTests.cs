@@ -59,17 +59,22 @@ public class FlurryTests : SceneTest {
 	static MyFlurryManager Flurry => GameObject.Find("AdManager").GetComponent<MyFlurryManager>();
 	
 	[Fact]
-	public void ReceivedAdsAreShownAndAVideoPaysCoins () {
+	public void ReceivedAdsAreShownAndAWatchedVideoPaysCoins () {
 		Load();
 		Flurry.ShowBanner(MyBannerSizeEnum.Empty);
 		Assert.DoesNotContain("Banner", Log);
 		Flurry.ShowBanner(MyBannerSizeEnum.Banner);
 		Flurry.ShowInterstitial();
+		FlurryAndroidManager.endAd("Adivinanzas Chistosas - Interstitial", true);
 		Flurry.PlayVideo();
+		FlurryAndroidManager.endAd("Adivinanzas Chistosas - Video", false);
 		Flurry.DestroyBanner();
 		Assert.Contains("Flurry onStartSession", Log);
 		Assert.All(new[] { "Banner", "Interstitial", "Video" }, ad => Assert.Equal(1, LogCount("Flurry displayAd: Adivinanzas Chistosas - " + ad)));
 		Assert.Contains("Flurry removeAd: Adivinanzas Chistosas - Banner", Log);
+		Assert.Equal(MyGameConstants.COIN_FIRST_TIME, MyPlayerPrefsManager.loadCoin());
+		Flurry.PlayVideo();
+		FlurryAndroidManager.endAd("Adivinanzas Chistosas - Video", true);
 		Assert.Equal(MyGameConstants.COIN_FIRST_TIME + MyGameConstants.COIN_WATCH_VIDEO, MyPlayerPrefsManager.loadCoin());
 	}
 	

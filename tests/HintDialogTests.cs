@@ -24,6 +24,9 @@ public class HintDialogTests : SceneTest {
 		Assert.False(dialog.gameObject.activeSelf);
 		Assert.NotNull(GameObject.Find("/UI Root/Camera/StartScreen"));
 		Assert.Equal(1, LogCount("AudioSource on SoundManager plays click"));
+		answer = null;
+		UIEventListener.Get(dialog.OkButton).onClick(dialog.OkButton);
+		Assert.Null(answer);
 		
 		Screens.LoadScreen(dialog.gameObject);
 		Click(dialog.CancelButton);

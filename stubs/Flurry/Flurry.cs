@@ -1,5 +1,6 @@
 // Stand-in for the Flurry ad plugin (Android): no ad network behind it. A fetched ad space receives
-// its ad at once, or fails to once a test's own call turns fill off; shown and removed ads are logged.
+// its ad at once, or fails to once a test's own call turns fill off; shown and removed ads are logged;
+// a test's own call ends a shown ad, watched or closed.
 using System;
 using UnityEngine;
 
@@ -28,5 +29,11 @@ public static class FlurryAndroidManager {
 	internal static void answerFetch(string adSpace, bool filled) {
 		Action<string> answer = filled ? spaceDidReceiveAdEvent : spaceDidFailToReceiveAdEvent;
 		if (answer != null) answer(adSpace);
+	}
+
+	// A test's own call: the user watches a shown ad to its end, or closes it before
+	public static void endAd(string adSpace, bool watched) {
+		if (watched && onVideoCompletedEvent != null) onVideoCompletedEvent(adSpace);
+		if (onAdClosedEvent != null) onAdClosedEvent(adSpace);
 	}
 }

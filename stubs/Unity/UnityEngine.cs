@@ -165,6 +165,9 @@ namespace UnityEngine {
 		public void StartCoroutine(IEnumerator routine) {
 			while (routine.MoveNext()) if (routine.Current is IEnumerator inner) StartCoroutine(inner);
 		}
+
+		// Nothing to stop: each coroutine has run through when it was started
+		public void StopAllCoroutines() { }
 	}
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
