@@ -38,7 +38,7 @@ public class MyFlurryManager : MonoBehaviour {
     }
 
 	void Start () {
-		FlurryAndroid.onStartSession("YOUR_FLURRY_API_KEY", true, false);
+		FlurryAndroid.onStartSession(MyGameConstants.FLURRY_APP_API_KEY, true, false);
 	}
 	
 	public void ShowBanner(MyBannerSizeEnum selectedBannerSize) {
@@ -47,22 +47,22 @@ public class MyFlurryManager : MonoBehaviour {
 		}
 		
 		isBannerVisible = false;
-		FlurryAndroid.fetchAdsForSpace("Adivinanzas Chistosas - Banner", FlurryAdPlacement.PLACEMENT_DISPLAY);	
+		FlurryAndroid.fetchAdsForSpace(MyGameConstants.FLURRY_ID_BANNER, FlurryAdPlacement.PLACEMENT_DISPLAY);	
 	}
 	
 	public void ShowInterstitial() {
 		isInterstitialVisible = false;
-		FlurryAndroid.fetchAdsForSpace("Adivinanzas Chistosas - Interstitial", FlurryAdPlacement.PLACEMENT_FULLSCREEN);
+		FlurryAndroid.fetchAdsForSpace(MyGameConstants.FLURRY_ID_INTERSTITIAL, FlurryAdPlacement.PLACEMENT_FULLSCREEN);
 	}
 	
 	public void PlayVideo()
 	{
-		FlurryAndroid.fetchAdsForSpace("Adivinanzas Chistosas - Video", FlurryAdPlacement.PLACEMENT_FULLSCREEN);
+		FlurryAndroid.fetchAdsForSpace(MyGameConstants.FLURRY_ID_VIDEO, FlurryAdPlacement.PLACEMENT_FULLSCREEN);
 	}
 	
 	public void DestroyBanner() {
 		Debug.Log("My Flurry DestroyBanner");
-		FlurryAndroid.removeAd("Adivinanzas Chistosas - Banner");
+		FlurryAndroid.removeAd(MyGameConstants.FLURRY_ID_BANNER);
 	}
 
 	void adAvailableForSpaceEvent(string adSpace)
@@ -73,14 +73,14 @@ public class MyFlurryManager : MonoBehaviour {
     void adNotAvailableForSpaceEvent(string adSpace)
     {
 		Debug.Log("My Flurry adNotAvailableForSpaceEvent: " + adSpace);
-		if(adSpace.Equals("Adivinanzas Chistosas - Banner")) {
+		if(adSpace.Equals(MyGameConstants.FLURRY_ID_BANNER)) {
 			AdNetworkSelectManager.GetComponent<MyAdNetworkSelectManager>().ShowBanner_TryAnother("flurry");
 			isBannerVisible = false;
-		} else if(adSpace.Equals("Adivinanzas Chistosas - Interstitial")) {
+		} else if(adSpace.Equals(MyGameConstants.FLURRY_ID_INTERSTITIAL)) {
 			FlurryAndroid.removeAd(adSpace);
 			AdNetworkSelectManager.GetComponent<MyAdNetworkSelectManager>().ShowInterstitial_TryAnother("flurry");
 			isInterstitialVisible = false;
-		} else if(adSpace.Equals("Adivinanzas Chistosas - Video")) {
+		} else if(adSpace.Equals(MyGameConstants.FLURRY_ID_VIDEO)) {
 			FlurryAndroid.removeAd(adSpace);
 			VideoAdManager.ShowVideo_TryAnother("flurry");
 		}
@@ -88,14 +88,14 @@ public class MyFlurryManager : MonoBehaviour {
 	
 	void spaceDidFailToReceiveAdEvent(string adSpace) {
 		Debug.Log("My Flurry spaceDidFailToReceiveAdEvent: " + adSpace);
-		if(adSpace.Equals("Adivinanzas Chistosas - Banner")) {
+		if(adSpace.Equals(MyGameConstants.FLURRY_ID_BANNER)) {
 			AdNetworkSelectManager.GetComponent<MyAdNetworkSelectManager>().ShowBanner_TryAnother("flurry");
 			isBannerVisible = false;
-		} else if(adSpace.Equals("Adivinanzas Chistosas - Interstitial")) {
+		} else if(adSpace.Equals(MyGameConstants.FLURRY_ID_INTERSTITIAL)) {
 			FlurryAndroid.removeAd(adSpace);
 			AdNetworkSelectManager.GetComponent<MyAdNetworkSelectManager>().ShowInterstitial_TryAnother("flurry");
 			isInterstitialVisible = false;
-		} else if(adSpace.Equals("Adivinanzas Chistosas - Video")) {
+		} else if(adSpace.Equals(MyGameConstants.FLURRY_ID_VIDEO)) {
 			FlurryAndroid.removeAd(adSpace);
 			VideoAdManager.ShowVideo_TryAnother("flurry");
 		}
@@ -103,23 +103,23 @@ public class MyFlurryManager : MonoBehaviour {
 	
 	void spaceDidReceiveAdEvent(string adSpace) {
 		Debug.Log("My Flurry spaceDidReceiveAdEvent: " + adSpace);
-		if(adSpace.Equals("Adivinanzas Chistosas - Banner")) {
+		if(adSpace.Equals(MyGameConstants.FLURRY_ID_BANNER)) {
 			if(isBannerVisible == false) {
-				FlurryAndroid.displayAd("Adivinanzas Chistosas - Banner", FlurryAdPlacement.PLACEMENT_DISPLAY, 1000);
+				FlurryAndroid.displayAd(MyGameConstants.FLURRY_ID_BANNER, FlurryAdPlacement.PLACEMENT_DISPLAY, 1000);
 				isBannerVisible = true;
 			}
-		} else if(adSpace.Equals("Adivinanzas Chistosas - Interstitial")) {
+		} else if(adSpace.Equals(MyGameConstants.FLURRY_ID_INTERSTITIAL)) {
 			if(isInterstitialVisible == false) {
-				FlurryAndroid.displayAd("Adivinanzas Chistosas - Interstitial", FlurryAdPlacement.PLACEMENT_FULLSCREEN, 1000);
+				FlurryAndroid.displayAd(MyGameConstants.FLURRY_ID_INTERSTITIAL, FlurryAdPlacement.PLACEMENT_FULLSCREEN, 1000);
 				isInterstitialVisible = true;
 			}
-		} else if(adSpace.Equals("Adivinanzas Chistosas - Video")) {
-			FlurryAndroid.displayAd("Adivinanzas Chistosas - Video", FlurryAdPlacement.PLACEMENT_FULLSCREEN, 1000);
+		} else if(adSpace.Equals(MyGameConstants.FLURRY_ID_VIDEO)) {
+			FlurryAndroid.displayAd(MyGameConstants.FLURRY_ID_VIDEO, FlurryAdPlacement.PLACEMENT_FULLSCREEN, 1000);
 		}	
 	}
 	
 	void onVideoCompletedEvent(string adSpace) {
-		if(adSpace.Equals("Adivinanzas Chistosas - Video")) {
+		if(adSpace.Equals(MyGameConstants.FLURRY_ID_VIDEO)) {
 			VideoAdManager.giveCoinsForPlayingVideo();
 		}
 		FlurryAndroid.removeAd(adSpace);
