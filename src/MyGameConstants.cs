@@ -6,7 +6,7 @@ public class MyGameConstants {
 	public const int MAX_VIDEO_PLAY_PER_DAY = 5;
 	
 	// Vungle
-	public const string VUNGLE_APP_ID = "com.dratavan.adivinanzaschistosas";	// Vungle App ID equal to bundle id
+	public const string VUNGLE_APP_ID = APP_BUNDLE_NAME;	// Vungle App ID equal to bundle id
 	
 	// Flurry
 	public const string FLURRY_APP_API_KEY = "YOUR_FLURRY_API_KEY";
@@ -76,8 +76,8 @@ public class MyGameConstants {
 
     public const int COIN_WATCH_VIDEO = 30;
 
-    public const string APP_MARKET_URL = "market://details?id=" + "com.dratavan.adivinanzaschistosas";
-    public const string APP_WEB_URL = "http://play.google.com/store/apps/details?id=" + "com.dratavan.adivinanzaschistosas";
+    public const string APP_MARKET_URL = "market://details?id=" + APP_BUNDLE_NAME;
+    public const string APP_WEB_URL = "http://play.google.com/store/apps/details?id=" + APP_BUNDLE_NAME;
     public const string COMPANY_NAME = "Sample Studio";
     public const string COMPANY_URL = "www.publisher.example";
     public const string WEBSITE_URL = "market://search?q=pub:Sample+Studio";
