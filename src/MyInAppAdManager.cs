@@ -71,7 +71,7 @@ public class MyInAppAdManager : MonoBehaviour {
 		for(int i=0; i<numberAds; i++) {
 			// Create new button
 			GameObject child 									= NGUITools.AddChild(tempTopGrid, LblAdOrder_Prefab);
-			child.name 											= (MyGameConstants.PREFIX_IP_APP_AD_ID + i).ToString();
+			child.name 											= (MyGameConstants.PREFIX_IN_APP_AD_ID + i).ToString();
 			MyInAppAdButtonManager myInAppAdButtonManager 		= child.GetComponent<MyInAppAdButtonManager>();
 			myInAppAdButtonManager.appOrder 					= (i+1).ToString();
 			myInAppAdButtonManager.appName 						= allAds[(4*i)];
